@@ -15,7 +15,7 @@ namespace mshtml_automation_demo
         private string saltValue="SALT_VALUE_PLACEHOLDER";        // can be any string
         private string hashAlgorithm = "SHA1";             // can be "MD5"
         private int passwordIterations = 2;                // can be any number
-        private string initVector  = "IV_PLACEHOLDER_16"; // must be 16 bytes
+        private string initVector  = "IV_PLACEHOLDER16"; // must be 16 bytes
         private int keySize = 256;                // can be 192 or 128
         public void LoadSettings()
         {

@@ -6,7 +6,6 @@ using System.Data;
 using System.Net;
 using System.IO;
 using System.Threading;
-using Bdev.Net.Dns;
 using Post;
 namespace mshtml_automation_demo
 {

@@ -1,0 +1,44 @@
+namespace mshtml_automation_demo
+{
+	/// <summary>
+	/// Small window that shows the day's earnings; Launch fills in lblAmount and shows it.
+	/// </summary>
+	public class frmShowAmount : System.Windows.Forms.Form
+	{
+		public System.Windows.Forms.Label lblAmount;
+
+		public frmShowAmount()
+		{
+			InitializeComponent();
+		}
+
+		# region Windows Form Designer generated code
+		private void InitializeComponent()
+		{
+			this.lblAmount = new System.Windows.Forms.Label();
+			this.SuspendLayout();
+			// 
+			// lblAmount
+			// 
+			this.lblAmount.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.lblAmount.Font = new System.Drawing.Font("Microsoft Sans Serif", 20F, System.Drawing.FontStyle.Bold);
+			this.lblAmount.Name = "lblAmount";
+			this.lblAmount.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			// 
+			// frmShowAmount
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(220, 80);
+			this.Controls.Add(this.lblAmount);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.Name = "frmShowAmount";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "Today's Adsense earnings";
+			this.TopMost = true;
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+	}
+}
