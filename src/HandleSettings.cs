@@ -62,10 +62,14 @@ namespace mshtml_automation_demo
 
         public void SaveSettings()
         {
-            xRow.PWord = EncryptionEngine.Encrypt(xRow.PWord, passPhrase, saltValue,
+            string pWord = xRow.PWord;
+            xRow.PWord = EncryptionEngine.Encrypt(pWord, passPhrase, saltValue,
                 hashAlgorithm, passwordIterations, initVector, keySize);            
             xRow.AcceptChanges();
             xDS.WriteXml(Application.ExecutablePath + ".Settings", System.Data.XmlWriteMode.IgnoreSchema);
+            // Only the file holds the password encrypted; the row keeps it plain for later reads and saves.
+            xRow.PWord = pWord;
+            xRow.AcceptChanges();
         }
     }
 }

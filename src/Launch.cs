@@ -76,8 +76,12 @@ namespace mshtml_automation_demo
 
 			byte[] plainTextBytes = new byte[cipherTextBytes.Length];
 
-			// Relies on a single Read returning the whole plaintext.
-			int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+			// A Read may return less than the whole plaintext: read until the stream ends.
+			int decryptedByteCount = 0, readCount;
+			while ((readCount = cryptoStream.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0)
+			{
+				decryptedByteCount += readCount;
+			}
 
 			memoryStream.Close();
 			cryptoStream.Close();

@@ -100,6 +100,11 @@ public class LaunchTests
 		HandleSettings setting = new HandleSettings();
 		setting.LoadSettings();
 		Assert.Equal("secret", setting.xRow.PWord);
+		setting.SaveSettings();
+		Assert.Equal("secret", setting.xRow.PWord);
+		setting.SaveSettings();
+		setting.LoadSettings();
+		Assert.Equal("secret", setting.xRow.PWord);
 		Assert.Equal("10", setting.xRow.Goal1);
 		Assert.True(setting.xRow.Popup1);
 		Assert.False(launch.blGoalPassed[0]);
