@@ -83,7 +83,7 @@ public class LaunchTests
 			((Button)Field(launch.EditSettings, button)).PerformClick();
 		};
 		Application.Idle += answer;
-		Call(launch, "toolStripMenuItem2_Click");
+		Call(launch, "settingsToolStripMenuItem_Click");
 	}
 
 	[Fact]
