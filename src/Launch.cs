@@ -756,7 +756,7 @@ namespace mshtml_automation_demo
 			//do a bit of emailing..
 			if(blEmail)
 			{
-				Emailing.SendAlert(MySetting.xRow.EmailAlert.ToString(), "$" + Amount);
+				Emailing.SendAlert(MySetting.xRow.EmailAlert, "$" + Amount);
 			}
 			//do a bit of playing..
 			if(iGoal > -1)
